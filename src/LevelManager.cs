@@ -94,6 +94,8 @@ public class LevelManager : MonoBehaviour
     {
         // levelComplete answers any Level that raises the static event.
         Level.levelCompletedEvent += levelComplete;
+        LevelObject.Objective_triggered += objectiveTriggerCallBack;
+        LevelObject.Objective_Complete += ObjectiveCompletedCallBack;
     }
 
     private void ActivateCurrentLevel()
@@ -143,6 +145,8 @@ public class LevelManager : MonoBehaviour
     private void OnDisable()
     {
         Level.levelCompletedEvent -= levelComplete;
+        LevelObject.Objective_triggered -= objectiveTriggerCallBack;
+        LevelObject.Objective_Complete -= ObjectiveCompletedCallBack;
     }
 
     public GameObject getCurrentLevel()

@@ -1,0 +1,8 @@
+namespace Z
+{
+    public enum GameMode
+    {
+        day_mode,
+        night_mode
+    }
+}

@@ -1,0 +1,8 @@
+namespace Z
+{
+    [System.Serializable]
+    public class Item
+    {
+        public int price;
+    }
+}

@@ -1,0 +1,21 @@
+// Stand-in for the Unity engine: a UI image with a fill amount.
+using System;
+
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        private float _fillAmount = 1;
+
+        public float fillAmount
+        {
+            get { return _fillAmount; }
+            set { _fillAmount = Math.Clamp(value, 0, 1); }
+        }
+
+        public Transform rectTransform
+        {
+            get { return transform; }
+        }
+    }
+}
