@@ -117,14 +117,16 @@ namespace UnityEngine
         }
 
         // What a UI button wired to a public method or property does; a returned value is printed.
-        private static void Click(GameObject target, string name, string arg)
+        // METHOD may name its component too, as in HealthManager.ResetHealth.
+        private static void Click(GameObject target, string method, string arg)
         {
-            foreach (Component component in target.components)
+            string name = method.Substring(method.LastIndexOf('.') + 1);
+            foreach (Component component in target.components.Where(c => !method.Contains('.') || method.StartsWith(c.GetType().Name + ".")))
             {
-                foreach (MethodInfo method in component.GetType().GetMethods())
+                foreach (MethodInfo info in component.GetType().GetMethods())
                 {
-                    ParameterInfo[] parameters = method.GetParameters();
-                    if ((method.Name == name || method.Name == "get_" + name || method.Name == "set_" + name) && parameters.Length == (arg == null ? 0 : 1))
+                    ParameterInfo[] parameters = info.GetParameters();
+                    if ((info.Name == name || info.Name == "get_" + name || info.Name == "set_" + name) && parameters.Length == (arg == null ? 0 : 1))
                     {
                         object[] args = new object[parameters.Length];
                         try
@@ -139,8 +141,8 @@ namespace UnityEngine
                             continue;
                         }
                         object result = null;
-                        Player.Try(() => result = method.Invoke(component, args));
-                        if (method.ReturnType != typeof(void))
+                        Player.Try(() => result = info.Invoke(component, args));
+                        if (info.ReturnType != typeof(void))
                         {
                             Console.WriteLine(Describe(result));
                         }
@@ -148,7 +150,7 @@ namespace UnityEngine
                     }
                 }
             }
-            throw new ArgumentException("no public method or property " + name + " on " + target.name + " that takes " + (arg ?? "nothing"));
+            throw new ArgumentException("no public method or property " + method + " on " + target.name + " that takes " + (arg ?? "nothing"));
         }
 
         // A number, true or false, or the name of an object whose component fits the parameter.
