@@ -8,7 +8,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        public Transform parent { get; internal set; }
+        public Transform parent { get; private set; }
 
         public int childCount
         {
