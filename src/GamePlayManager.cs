@@ -79,9 +79,9 @@ public class GamePlayManager : MonoBehaviour
             else
             {
                 print("//is level is already locked then move to next level only");
-                // With current 3 and unlocked 3, current becomes 4 and unlocked stays 3. Finishing
-                // 4 then takes the else branch and sets both to 5.
-                if (currnetLev<=unlockedLevel)
+                // With current 2 and unlocked 3, current becomes 3 and unlocked stays 3. Finishing
+                // the highest unlocked level sets both to the next.
+                if (currnetLev<unlockedLevel)
                 {
                     print("Current Level " + currnetLev);
                     PlayerPrefs.SetInt(GameConstants.keyForLevel, currnetLev + 1);

@@ -95,7 +95,8 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData(3, 3, 4, 3)]
+    [InlineData(2, 3, 3, 3)]
+    [InlineData(3, 3, 4, 4)]
     [InlineData(4, 3, 5, 5)]
     [InlineData(8, 8, 1, 8)]
     public void RoundWonMovesTheSavedLevels(int current, int unlocked, int nextLevel, int nextUnlocked)
