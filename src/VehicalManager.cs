@@ -38,8 +38,9 @@ public class VehicalManager : MonoBehaviour
     public void ActivateVehicle(int vehicleIndex)
     {
         DeativateAllVehicles();
-        // The index is not range-checked, and this overload leaves currentVehical unchanged.
+        // The index is not range-checked.
         vehicals[vehicleIndex].VehicleActive = true;
+        currentVehical = vehicals[vehicleIndex];
     }
 
     public void ActivateVehicle(Vehicle vhcl)
