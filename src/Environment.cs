@@ -41,10 +41,10 @@ public class Environment : MonoBehaviour
     /// </summary>
     public void SetEnvoinmentAccordingToLevel() {
 
-        // Reads the raw "level" key, which gives 0 when unset and so falls to default. Levels 11
-        // to 20 leave the environment as it was, and any other number outside 1 to 10 gets
-        // sunnyFoggy.
-        switch(PlayerPrefs.GetInt("level"))
+        // Reads the level key with no default, which gives 0 when unset and so falls to default.
+        // Levels 11 to 20 leave the environment as it was, and any other number outside 1 to 10
+        // gets sunnyFoggy.
+        switch(PlayerPrefs.GetInt(GameConstants.keyForLevel))
         {
             case 1: ChangeEnvironment(EnvironmentStates.sunnyFoggy);
                 break;
