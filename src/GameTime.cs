@@ -80,9 +80,9 @@ public class GameTime : MonoBehaviour
             _timeText = _timeText + (int)minutes + ":";
         }
         _timeText = _timeText + (int)seconds+":";
-        int halfSecounds = FractionalPart(levelTimeRemaining);
+        int fractionDigits = FractionalPart(levelTimeRemaining);
 
-        _timeText =_timeText+ halfSecounds;
+        _timeText =_timeText+ fractionDigits;
         
         timeText.text = _timeText;
 
