@@ -109,11 +109,9 @@ public class GameTime : MonoBehaviour
         {
         if(timeBar !=null)
         {
-           Vector3 scale= timeBar.rectTransform.localScale;
             // Fill is remaining over total, so 60 s left of 120 gives 0.5. Image clamps fillAmount
             // to 0..1 when AddTime pushes the remaining time past the total.
-            scale.x = levelTimeRemaining / levelTime;
-            timeBar.GetComponent<Image>().fillAmount = scale.x;
+            timeBar.GetComponent<Image>().fillAmount = levelTimeRemaining / levelTime;
 
         }
     }

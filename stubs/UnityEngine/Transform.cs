@@ -6,7 +6,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
-        public Vector3 localScale = new Vector3(1, 1, 1);
 
         public Transform parent { get; private set; }
 

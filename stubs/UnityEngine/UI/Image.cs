@@ -12,10 +12,5 @@ namespace UnityEngine.UI
             get { return _fillAmount; }
             set { _fillAmount = Math.Clamp(value, 0, 1); }
         }
-
-        public Transform rectTransform
-        {
-            get { return transform; }
-        }
     }
 }
